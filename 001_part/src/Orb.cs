@@ -3,6 +3,9 @@ using System;
 [Serializable]
 public partial class Orb : UnityEngine.MonoBehaviour
 {
+    public float speed;
+    public float rotateSpeed;
+
     public Orb()
     {
         speed = 0.1f;
@@ -15,8 +18,7 @@ public partial class Orb : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        // Adds speed per frame, not scaled by deltaTime, so scroll rate follows frame rate.
-        this.renderer.material.mainTextureOffset = this.renderer.material.mainTextureOffset + new UnityEngine.Vector2(speed, speed);
+        this.renderer.material.mainTextureOffset = this.renderer.material.mainTextureOffset + new UnityEngine.Vector2(speed * UnityEngine.Time.deltaTime, speed * UnityEngine.Time.deltaTime);
         // Glow offset mirrors the main offset just updated above, so both textures scroll by equal
         // amounts in opposite directions.
         this.renderer.material.SetTextureOffset("_Illum", new UnityEngine.Vector2(-this.renderer.material.mainTextureOffset.x, -this.renderer.material.mainTextureOffset.y));
