@@ -15,9 +15,6 @@ public class TweenParms {
     public TweenParms Ease(EaseType type) => this;
 }
 
-/// <summary>
-/// Made by Init(); its Update() advances the tweens and drops those that are over.
-/// </summary>
 public class HOTween : MonoBehaviour {
     static List<Func<bool>> tweens = new();
 
