@@ -64,6 +64,10 @@ public class Crosshair : MonoBehaviour {
                     currentSelectionTarget.particles.transform.localScale = Vector3.one;
                     currentSelectionTarget.particles.startColor = Color.white; // Reset back
                     LevelManager.instance.audioFilter.cutoffFrequency = 22000f;
+
+                    if (!LevelManager.instance.started) {
+                        currentSelectionTarget.shape.GetComponent<StartText>().time = 0f;
+                    }
                 }
 
                 // Every collider the ray can reach needs a CrosshairTarget, or the next line
