@@ -13,7 +13,6 @@ public class Crosshair : MonoBehaviour {
     public Camera cam;
 
     private Vector3 startPos, endPos;
-    private Vector3 tempPos;
     private RaycastHit hit;
 
     private Collider currentSelectionCollider;
